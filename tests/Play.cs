@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+[assembly: Xunit.CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>Plays the example's scenes as the example does, from a first start's state.</summary>
+static class Play
+{
+	public static void Fresh ()
+	{
+		PlayerPrefs.DeleteAll ();
+		Time.timeScale = 1;
+		Engine.Quit = false;
+		MenuHandler.isMusic = false;
+		GameplayHandler.isLevel = false;
+		CarScript.isPlayerOut = false;
+		Scenes.Register ();
+	}
+
+	public static void Load (string scene)
+	{
+		SceneManager.LoadScene (scene);
+		Engine.Frame (1 / 30f);
+	}
+
+	public static void Do (params string[] commands)
+	{
+		foreach (string command in commands)
+			Program.Command (command);
+	}
+
+	/// <summary>What the commands print.</summary>
+	public static string Output (params string[] commands)
+	{
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter ();
+		Console.SetOut (output);
+		try {
+			Do (commands);
+		} finally {
+			Console.SetOut (console);
+		}
+		return output.ToString ();
+	}
+
+	public static GameObject Obj (string name)
+	{
+		return Engine.Objects.First (g => g.name == name);
+	}
+
+	public static T Script<T> () where T : Component
+	{
+		return Engine.Objects.SelectMany (g => g.GetComponents<T> ()).First ();
+	}
+}
