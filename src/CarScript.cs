@@ -294,7 +294,7 @@ public class CarScript : MonoBehaviour {
 		// level never lowers it.
 		if (PlayerPrefs.GetInt ("LevelUnlock") < PlayerPrefs.GetInt ("Level")) {
 			PlayerPrefs.SetInt ("LevelUnlock", PlayerPrefs.GetInt ("Level"));
-			Debug.Log (PlayerPrefs.GetInt ("UnlockLevel") + " UnLock");
+			Debug.Log (PlayerPrefs.GetInt ("LevelUnlock") + " UnLock");
 		}
 		yield return new WaitForSeconds (2);
 		Complete.SetActive (false);

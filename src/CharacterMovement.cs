@@ -94,13 +94,12 @@ public class CharacterMovement : MonoBehaviour {
 
 	public void walk()
 	{
-		// The names look swapped: walk sets "move" false and idle sets it true.
-		animator.SetBool ("move", false);
+		animator.SetBool ("move", true);
 	}
 
 	public void idle()
 	{
-			animator.SetBool ("move", true);
+			animator.SetBool ("move", false);
 	}
 
 	public void run()

@@ -447,7 +447,7 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[14].Substring(0, CharterIndex);
+                        Text.text = TextArray[15].Substring(0, CharterIndex);
                         CharterIndex++;
                     }
                 }
@@ -593,6 +593,7 @@ public class GameplayHandler : MonoBehaviour
         // isLevel is static. MenuHandler.Start reads it to open the level panel directly, then
         // clears it.
         isLevel = true;
+        Time.timeScale = 1f;
          LoadingScript.isGamplay = true;
         SceneManager.LoadScene("Loading");
     }

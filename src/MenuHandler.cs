@@ -255,6 +255,22 @@ public class MenuHandler : MonoBehaviour
 
 	
 
+    /// <summary>
+    /// The watch-video button of a locked tractor. Only a video watched to the end unlocks the
+    /// tractor that "video" names; CarSelected then finds its "unLockPlayerN" key.
+    /// </summary>
+    public void OnWatchVideo()
+    {
+        UnityEngine.Advertisements.Advertisement.Show("rewardedVideo", new UnityEngine.Advertisements.ShowOptions
+        {
+            resultCallback = result =>
+            {
+                if (result == UnityEngine.Advertisements.ShowResult.Finished)
+                    PlayerPrefs.SetInt("unLockPlayer" + PlayerPrefs.GetInt("video"), 1);
+            }
+        });
+    }
+
 	public void OnGarageBackButton()
 	{
         Admob.Instance().showBannerRelative(AdSize.Banner, AdPosition.TOP_LEFT, 0, "defaultBanner");

@@ -79,5 +79,18 @@ namespace UnityEngine.Advertisements
 		{
 			Engine.Print ("[ad] Unity Ads interstitial shown");
 		}
+
+		public static void Show (string placementId, ShowOptions showOptions)
+		{
+			Engine.Print ("[ad] Unity Ads " + placementId + " watched to the end");
+			showOptions.resultCallback (ShowResult.Finished);
+		}
+	}
+
+	public enum ShowResult { Failed, Skipped, Finished }
+
+	public class ShowOptions
+	{
+		public Action<ShowResult> resultCallback;
 	}
 }

@@ -20,6 +20,22 @@ public class MenuTests
 		Assert.True (Play.Obj ("Level1").activeSelf);
 	}
 
+	[Fact]
+	public void WatchedVideoUnlocksTheTractorThatVideoNamesAndBrowsingSavesIt ()
+	{
+		Play.Fresh ();
+		Play.Load ("MainMenu");
+		Play.Do ("click OnPlay", "click OnRightClick", "click OnRightClick");
+		Assert.Equal (1, PlayerPrefs.GetInt ("character"));
+		Assert.True (Play.Obj ("WatchVideoButton").activeSelf);
+
+		Play.Do ("click OnWatchVideo");
+		Assert.True (PlayerPrefs.HasKey ("unLockPlayer2"));
+		Assert.False (PlayerPrefs.HasKey ("unLockPlayer1"));
+		Assert.Equal (3, PlayerPrefs.GetInt ("character"));
+		Assert.False (Play.Obj ("LockImage").activeSelf);
+	}
+
 	[Theory]
 	[InlineData (true, "MainMenu")]
 	[InlineData (false, "Gameplay")]

@@ -26,6 +26,18 @@ static class Play
 		Engine.Frame (1 / 30f);
 	}
 
+	public static void Level (int level)
+	{
+		PlayerPrefs.SetInt ("Level", level);
+		Load ("Gameplay");
+	}
+
+	/// <summary>Parks at the level's spot until the driver is out.</summary>
+	public static void GetOut ()
+	{
+		Do ("speed 0", "enter MainCar FParking", "wait 11");
+	}
+
 	public static void Do (params string[] commands)
 	{
 		foreach (string command in commands)
