@@ -38,6 +38,12 @@ static class Play
 		Do ("speed 0", "enter MainCar FParking", "wait 11");
 	}
 
+	/// <summary>Takes the joint and walks back to the tractor until the driver is in.</summary>
+	public static void BackIn ()
+	{
+		Do ("click OnTakeJoint", "enter Character MainCar", "wait 1.5");
+	}
+
 	public static void Do (params string[] commands)
 	{
 		foreach (string command in commands)
