@@ -38,7 +38,7 @@ public static class Program
 			Click (w [1], w.Length > 2 ? int.Parse (w [2]) : (int?)null);
 			Engine.Frame (1 / 30f);
 		} else if (op == "speed" && w.Length > 1)
-			Scripts<RCC_CarControllerV3> ().First ().speed = Number (w [1]);
+			GameObject.FindObjectsOfType<RCC_CarControllerV3> ().First ().speed = Number (w [1]);
 		else if (op == "enter" && w.Length > 2)
 			Engine.Enter (Find (w [1]), Find (w [2]));
 		else if (op == "exit" && w.Length > 2)
@@ -55,10 +55,10 @@ public static class Program
 	/// interactable ignores it.</summary>
 	static void Click (string method, int? n)
 	{
-		MenuHandler menu = Scripts<MenuHandler> ().FirstOrDefault ();
+		MenuHandler menu = GameObject.FindObjectsOfType<MenuHandler> ().FirstOrDefault ();
 		Button button = menu == null ? null : method == "OnRightClick" ? menu.RightButton : method == "OnLeftClick" ? menu.LeftButton
 			: method == "LevelSelect" && n > 1 ? menu.LevelButton [n.Value - 2] : null;
-		MonoBehaviour script = Scripts<MonoBehaviour> ().FirstOrDefault (s => s.GetType ().GetMethod (method, BindingFlags.Public | BindingFlags.Instance) != null);
+		MonoBehaviour script = GameObject.FindObjectsOfType<MonoBehaviour> ().FirstOrDefault (s => s.GetType ().GetMethod (method, BindingFlags.Public | BindingFlags.Instance) != null);
 		if (script == null)
 			Console.WriteLine ("no button calls " + method + " here");
 		else if (button != null && !button.interactable)
@@ -98,13 +98,8 @@ public static class Program
 			+ ", skybox " + (RenderSettings.skybox == null ? "none" : RenderSettings.skybox.name)
 			+ ", steering wheel " + RCC_Settings.instance.useSteeringWheelForSteering
 			+ ", accelerometer " + RCC_Settings.instance.useAccelerometerForSteering);
-		foreach (Light light in Scripts<Light> ())
+		foreach (Light light in GameObject.FindObjectsOfType<Light> ())
 			Console.WriteLine ("light " + light.intensity + " " + light.color + ", ambient " + RenderSettings.ambientSkyColor);
-	}
-
-	static T[] Scripts<T> () where T : Component
-	{
-		return Engine.Objects.Where (g => g.activeInHierarchy).SelectMany (g => g.GetComponents<T> ()).ToArray ();
 	}
 
 	static GameObject Find (string name)

@@ -36,16 +36,16 @@ public static class Engine
 		Time.time += Time.deltaTime;
 
 		MonoBehaviour[] waking;
-		while ((waking = Behaviours ().Where (b => !b.awoken).ToArray ()).Length > 0)
+		while ((waking = GameObject.FindObjectsOfType<MonoBehaviour> ().Where (b => !b.awoken).ToArray ()).Length > 0)
 			foreach (MonoBehaviour b in waking) {
 				b.awoken = true;
 				Send (b, "Awake");
 			}
-		foreach (MonoBehaviour b in Behaviours ().Where (b => b.enabled && !b.started).ToArray ()) {
+		foreach (MonoBehaviour b in GameObject.FindObjectsOfType<MonoBehaviour> ().Where (b => b.enabled && !b.started)) {
 			b.started = true;
 			Send (b, "Start");
 		}
-		foreach (MonoBehaviour b in Behaviours ().Where (b => b.enabled && b.started).ToArray ())
+		foreach (MonoBehaviour b in GameObject.FindObjectsOfType<MonoBehaviour> ().Where (b => b.enabled && b.started))
 			Send (b, "Update");
 		foreach (GameObject[] c in contacts.ToArray ())
 			if (c [0].activeInHierarchy && c [1].activeInHierarchy)
@@ -112,11 +112,6 @@ public static class Engine
 		r.due = Time.time + (wait == null ? 0 : wait.seconds);
 		r.frame = frameCount;
 		routines.Add (r);
-	}
-
-	static IEnumerable<MonoBehaviour> Behaviours ()
-	{
-		return Objects.Where (g => g.activeInHierarchy).SelectMany (g => g.GetComponents<MonoBehaviour> ());
 	}
 
 	static void Touch (GameObject a, GameObject b, string message)

@@ -20,6 +20,12 @@ namespace UnityEngine
 				Engine.Objects.Remove (g);
 			}
 		}
+
+		/// <summary>Components of that type on the scene's active objects.</summary>
+		public static T[] FindObjectsOfType<T> () where T : Component
+		{
+			return Engine.Objects.Where (g => g.activeInHierarchy).SelectMany (g => g.GetComponents<T> ()).ToArray ();
+		}
 	}
 
 	public class GameObject : Object
@@ -116,8 +122,9 @@ namespace UnityEngine
 		/// <summary>Runs the routine to its first yield at once; Engine resumes it later.</summary>
 		public Coroutine StartCoroutine (System.Collections.IEnumerator routine)
 		{
-			Engine.Resume (new Coroutine { owner = this, routine = routine });
-			return null;
+			Coroutine coroutine = new Coroutine { owner = this, routine = routine };
+			Engine.Resume (coroutine);
+			return coroutine;
 		}
 	}
 
