@@ -167,14 +167,14 @@ public class GameplayHandler : MonoBehaviour
 
                     // The loop has no exit and runs until this object is disabled or destroyed. It
                     // shows one more character every 0.1 s of scaled time, so a 40-character
-                    // briefing takes 4 s. It stays almost frozen while paused.
+                    // briefing takes 4 s, then keeps showing the whole text. It stays almost frozen while paused.
                     while (true)
                     {
                         
                         yield return new WaitForSeconds(0.1f);
                         // CharterIndex starts at 0, so the first tick shows an empty string.
                         Text.text = TextArray[0].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[0].Length) CharterIndex++;
                       
                     }
                 }
@@ -193,7 +193,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[1].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[1].Length) CharterIndex++;
                    
                      }
                 }
@@ -214,7 +214,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[2].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[2].Length) CharterIndex++;
 
                     }
                 }
@@ -232,7 +232,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[3].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[3].Length) CharterIndex++;
                     }
                 }
             case 5:
@@ -249,7 +249,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[4].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[4].Length) CharterIndex++;
                     }
                 }
             case 6:
@@ -268,7 +268,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[5].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[5].Length) CharterIndex++;
                     }
                 }
             case 7:
@@ -287,7 +287,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[6].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[6].Length) CharterIndex++;
                     }
                 }
             case 8:
@@ -305,7 +305,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[7].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[7].Length) CharterIndex++;
                     }
                 }
             case 9:
@@ -323,7 +323,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[8].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[8].Length) CharterIndex++;
                     }
                 }
             case 10:
@@ -339,7 +339,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[9].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[9].Length) CharterIndex++;
                     }
                 }
             case 11:
@@ -357,7 +357,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[10].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[10].Length) CharterIndex++;
                     }
                 }
             case 12:
@@ -376,7 +376,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[11].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[11].Length) CharterIndex++;
                     }
                 }
             case 13:
@@ -392,7 +392,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[12].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[12].Length) CharterIndex++;
                     }
                 }
             case 14:
@@ -408,7 +408,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[13].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[13].Length) CharterIndex++;
                     }
                 }
 
@@ -428,7 +428,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[14].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[14].Length) CharterIndex++;
                     }
                 }
 
@@ -448,7 +448,7 @@ public class GameplayHandler : MonoBehaviour
                     {
                         yield return new WaitForSeconds(0.1f);
                         Text.text = TextArray[15].Substring(0, CharterIndex);
-                        CharterIndex++;
+                        if (CharterIndex < TextArray[15].Length) CharterIndex++;
                     }
                 }
         }

@@ -15,7 +15,7 @@ public class MenuHandler : MonoBehaviour
     public GameObject WatchVideoButton;
 
     [Header("Music Handler")]
-    public static bool isMusic = false;
+    public static bool isMusic = true;
     public Button MusicBtn;
     public Sprite[] musicImage;
 
@@ -52,17 +52,16 @@ public class MenuHandler : MonoBehaviour
         // Takes down the banner left over from gameplay when the menu opens.
         Admob.Instance().removeBanner("defaultBanner");
 
-		// Forcing false means the else branch always runs. Every menu load turns sound on at
-		// volume 1 and sets isMusic true.
-		isMusic = false;
+		// Applies the music choice kept in isMusic, which starts true, so the first menu load
+		// turns sound on at volume 1 and a mute made in the menu or gameplay stays.
 
-			if (isMusic == true)
+			if (isMusic == false)
 			{
 				AudioListener.volume = 0;
 				MusicBtn.image.sprite = musicImage[1];
 				isMusic = false;
 			}
-			else if (isMusic == false)
+			else if (isMusic == true)
 			{
 				AudioListener.volume = 1;
 				MusicBtn.image.sprite = musicImage[0];

@@ -10,6 +10,7 @@ public class GameplayTests
 		Play.Fresh ();
 		PlayerPrefs.SetInt ("Controller", 1);
 		PlayerPrefs.SetInt ("character", 3);
+		MenuHandler.isMusic = false;
 		Play.Level (1);
 		GameplayHandler handler = Play.Script<GameplayHandler> ();
 		Assert.False (RCC_Settings.instance.useSteeringWheelForSteering);
@@ -127,6 +128,7 @@ public class GameplayTests
 	public void MusicButtonInGameplayTurnsTheMutedSoundOn ()
 	{
 		Play.Fresh ();
+		MenuHandler.isMusic = false;
 		Play.Level (1);
 		Play.Do ("click OnMusicPress");
 		Assert.Equal (1, AudioListener.volume);

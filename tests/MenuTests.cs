@@ -5,17 +5,18 @@ using Xunit;
 public class MenuTests
 {
 	[Fact]
-	public void HomeOpensTheMenuWithSoundOnAndLevelButtonsUpToLevelUnlock ()
+	public void HomeOpensTheMenuWithTheMusicChoiceAndLevelButtonsUpToLevelUnlock ()
 	{
 		Play.Fresh ();
 		PlayerPrefs.SetInt ("LevelUnlock", 3);
+		MenuHandler.isMusic = false;
 		Play.Level (1);
 		Assert.Equal (0, AudioListener.volume);
 		string output = Play.Output ("click OnClickPause", "click OnHomeClick", "wait 0.1");
 		Assert.Equal ("MainMenu", Engine.Scene);
 		Assert.Equal (1, Time.timeScale);
 		Assert.Contains ("banner defaultBanner removed", output);
-		Assert.Equal (1, AudioListener.volume);
+		Assert.Equal (0, AudioListener.volume);
 		Assert.True (Play.Obj ("MenuPanel").activeSelf);
 		Assert.False (Play.Obj ("LevelPanel").activeSelf);
 		Button[] levels = Play.Script<MenuHandler> ().LevelButton;

@@ -14,7 +14,7 @@ static class Play
 		PlayerPrefs.DeleteAll ();
 		Time.timeScale = 1;
 		Engine.Quit = false;
-		MenuHandler.isMusic = false;
+		MenuHandler.isMusic = true;
 		GameplayHandler.isLevel = false;
 		CarScript.isPlayerOut = false;
 		Scenes.Register ();
