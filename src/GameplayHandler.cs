@@ -45,7 +45,7 @@ public class GameplayHandler : MonoBehaviour
 	public Text Text;
 	public GameObject TextHandler;
 	public string[] TextArray;
-	int CharterIndex;
+	int CharacterIndex;
 	public GameObject Rcc_Canvas;
 	public GameObject CharacterCon;
 	public GameObject[] Level;
@@ -172,9 +172,9 @@ public class GameplayHandler : MonoBehaviour
                     {
                         
                         yield return new WaitForSeconds(0.1f);
-                        // CharterIndex starts at 0, so the first tick shows an empty string.
-                        Text.text = TextArray[0].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[0].Length) CharterIndex++;
+                        // CharacterIndex starts at 0, so the first tick shows an empty string.
+                        Text.text = TextArray[0].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[0].Length) CharacterIndex++;
                       
                     }
                 }
@@ -192,8 +192,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[1].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[1].Length) CharterIndex++;
+                        Text.text = TextArray[1].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[1].Length) CharacterIndex++;
                    
                      }
                 }
@@ -213,8 +213,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[2].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[2].Length) CharterIndex++;
+                        Text.text = TextArray[2].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[2].Length) CharacterIndex++;
 
                     }
                 }
@@ -231,8 +231,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[3].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[3].Length) CharterIndex++;
+                        Text.text = TextArray[3].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[3].Length) CharacterIndex++;
                     }
                 }
             case 5:
@@ -248,8 +248,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[4].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[4].Length) CharterIndex++;
+                        Text.text = TextArray[4].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[4].Length) CharacterIndex++;
                     }
                 }
             case 6:
@@ -267,8 +267,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[5].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[5].Length) CharterIndex++;
+                        Text.text = TextArray[5].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[5].Length) CharacterIndex++;
                     }
                 }
             case 7:
@@ -286,8 +286,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[6].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[6].Length) CharterIndex++;
+                        Text.text = TextArray[6].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[6].Length) CharacterIndex++;
                     }
                 }
             case 8:
@@ -304,8 +304,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[7].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[7].Length) CharterIndex++;
+                        Text.text = TextArray[7].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[7].Length) CharacterIndex++;
                     }
                 }
             case 9:
@@ -322,8 +322,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[8].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[8].Length) CharterIndex++;
+                        Text.text = TextArray[8].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[8].Length) CharacterIndex++;
                     }
                 }
             case 10:
@@ -338,8 +338,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[9].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[9].Length) CharterIndex++;
+                        Text.text = TextArray[9].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[9].Length) CharacterIndex++;
                     }
                 }
             case 11:
@@ -356,8 +356,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[10].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[10].Length) CharterIndex++;
+                        Text.text = TextArray[10].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[10].Length) CharacterIndex++;
                     }
                 }
             case 12:
@@ -375,8 +375,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[11].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[11].Length) CharterIndex++;
+                        Text.text = TextArray[11].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[11].Length) CharacterIndex++;
                     }
                 }
             case 13:
@@ -391,8 +391,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[12].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[12].Length) CharterIndex++;
+                        Text.text = TextArray[12].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[12].Length) CharacterIndex++;
                     }
                 }
             case 14:
@@ -407,8 +407,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[13].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[13].Length) CharterIndex++;
+                        Text.text = TextArray[13].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[13].Length) CharacterIndex++;
                     }
                 }
 
@@ -427,8 +427,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[14].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[14].Length) CharterIndex++;
+                        Text.text = TextArray[14].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[14].Length) CharacterIndex++;
                     }
                 }
 
@@ -447,8 +447,8 @@ public class GameplayHandler : MonoBehaviour
                     while (true)
                     {
                         yield return new WaitForSeconds(0.1f);
-                        Text.text = TextArray[15].Substring(0, CharterIndex);
-                        if (CharterIndex < TextArray[15].Length) CharterIndex++;
+                        Text.text = TextArray[15].Substring(0, CharacterIndex);
+                        if (CharacterIndex < TextArray[15].Length) CharacterIndex++;
                     }
                 }
         }
