@@ -231,10 +231,9 @@ public class CarScript : MonoBehaviour {
 		isPlayerOut = true;
 		SliderPanel.SetActive (false);
 		CharacterPanel.SetActive (true);
-		Vector3 posi=new Vector3(0,-1,0);
 		// Puts the character one unit below the stick point, in world space, so it stands beside
 		// the vehicle.
-		Character.transform.localPosition = Position.transform.position+posi;        //its sticks
+		Character.transform.localPosition = Position.transform.position+new Vector3(0,-1,0);        //its sticks
 		Character.transform.rotation = Quaternion.Euler (0, 180, 0);
 		FinalParking.SetActive (true);
 

@@ -150,13 +150,11 @@ public class GameplayHandler : MonoBehaviour
   /// </summary>
   IEnumerator OnLevelSelected()
     {
-        int Levels = SelectedLevel;
-
-        switch (Levels)
+        switch (SelectedLevel)
         {
             case 1:
                 {
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     FParking.transform.position = FParkingPosition[0].transform.position;
                     FParking.transform.rotation = FParkingPosition[0].transform.rotation;
                     DirectionalLight.intensity = 1;
@@ -181,7 +179,7 @@ public class GameplayHandler : MonoBehaviour
 
             case 2:
                 {
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     FParking.transform.position = FParkingPosition[0].transform.position;
                     FParking.transform.rotation = FParkingPosition[0].transform.rotation;
                     DirectionalLight.intensity = 1;
@@ -201,7 +199,7 @@ public class GameplayHandler : MonoBehaviour
                 {
                     // The parking marker is hidden here but still moved to the level's spot.
                     FParking.SetActive(false);
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     FParking.transform.position = FParkingPosition[1].transform.position;
                     FParking.transform.rotation = FParkingPosition[1].transform.rotation;
                     LightinhHandler.SetActive(true);
@@ -222,7 +220,7 @@ public class GameplayHandler : MonoBehaviour
             case 4:
                 {
                     FParking.SetActive(false);
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     DirectionalLight.intensity = 0.5f;
                     DirectionalLight.color = NightColor;
                     RenderSettings.skybox = SkyBox[1];
@@ -239,7 +237,7 @@ public class GameplayHandler : MonoBehaviour
                 {
                     // In this level the marker is hidden and left where the scene placed it.
                     FParking.SetActive(false);
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     DirectionalLight.intensity = 1;
                     DirectionalLight.color = DayColor;
                     RenderSettings.skybox = SkyBox[0];
@@ -256,7 +254,7 @@ public class GameplayHandler : MonoBehaviour
                 {
                     FParking.transform.position = FParkingPosition[1].transform.position;
                     FParking.transform.rotation = FParkingPosition[1].transform.rotation;
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     DirectionalLight.intensity = 0.5f;
                     DirectionalLight.color = NightColor;
                     RenderSettings.skybox = SkyBox[1];
@@ -274,7 +272,7 @@ public class GameplayHandler : MonoBehaviour
             case 7:
                 {
                     FParking.SetActive(false);
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     FParking.transform.position = FParkingPosition[1].transform.position;
                     FParking.transform.rotation = FParkingPosition[1].transform.rotation;
                     
@@ -293,7 +291,7 @@ public class GameplayHandler : MonoBehaviour
             case 8:
                 {
                     FParking.SetActive(false);
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     FParking.transform.position = FParkingPosition[1].transform.position;
                     FParking.transform.rotation = FParkingPosition[1].transform.rotation;
                     DirectionalLight.color = DayColor;
@@ -312,7 +310,7 @@ public class GameplayHandler : MonoBehaviour
                 {
                     FParking.transform.position = FParkingPosition[1].transform.position;
                     FParking.transform.rotation = FParkingPosition[1].transform.rotation;
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     DirectionalLight.color = NightColor;
                     RenderSettings.skybox = SkyBox[1];
                     LightinhHandler.SetActive(true);
@@ -329,7 +327,7 @@ public class GameplayHandler : MonoBehaviour
             case 10:
                 {
                     // In this level the marker is neither moved nor hidden.
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     DirectionalLight.color = DayColor;
                     RenderSettings.skybox = SkyBox[0];
                     DirectionalLight.intensity = 1;
@@ -346,7 +344,7 @@ public class GameplayHandler : MonoBehaviour
                 {
                     FParking.transform.position = FParkingPosition[0].transform.position;
                     FParking.transform.rotation = FParkingPosition[0].transform.rotation;
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     DirectionalLight.color = NightColor;
                     RenderSettings.skybox = SkyBox[1];
                     LightinhHandler.SetActive(true);
@@ -365,7 +363,7 @@ public class GameplayHandler : MonoBehaviour
                     FParking.SetActive(false);
                     FParking.transform.position = FParkingPosition[1].transform.position;
                     FParking.transform.rotation = FParkingPosition[1].transform.rotation;
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     DirectionalLight.color = NightColor;
                     RenderSettings.skybox = SkyBox[1];
                     LightinhHandler.SetActive(true);
@@ -382,7 +380,7 @@ public class GameplayHandler : MonoBehaviour
             case 13:
                 {
                     FParking.SetActive(false);
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     DirectionalLight.color = DayColor;
                     RenderSettings.skybox = SkyBox[0];
                     DirectionalLight.intensity = 1;
@@ -398,7 +396,7 @@ public class GameplayHandler : MonoBehaviour
             case 14:
                 {
                     FParking.SetActive(false);
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     DirectionalLight.color = DayColor;
                     RenderSettings.skybox = SkyBox[0];
                     DirectionalLight.intensity = 1;
@@ -415,7 +413,7 @@ public class GameplayHandler : MonoBehaviour
             case 15:
                 {
                     FParking.SetActive(false);
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     DirectionalLight.color = NightColor;
                     RenderSettings.skybox = SkyBox[1];
                     LightinhHandler.SetActive(true);
@@ -435,7 +433,7 @@ public class GameplayHandler : MonoBehaviour
             case 16:
                 {
                     FParking.SetActive(false);
-                    Debug.Log("Selected Level is  " + Levels);
+                    Debug.Log("Selected Level is  " + SelectedLevel);
                     DirectionalLight.color = NightColor;
                     RenderSettings.skybox = SkyBox[1];
                     LightinhHandler.SetActive(true);
